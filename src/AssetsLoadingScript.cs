@@ -11,9 +11,9 @@ public class  AssetsLoadingScript : MonoBehaviour {
 	public float incrementvalue;
 	// Use this for initialization
 	void Start () {
-		// The loader starts by itself only when the flag is 1. Otherwise StartDisclaimer must be
-		// called.
-		if (PlayerPrefs.GetInt ("IsFirsttime", 0) == 1) {
+		// The loader starts by itself only once LockInApps has seeded the defaults. Otherwise
+		// StartDisclaimer must be called.
+		if (PlayerPrefs.GetInt (AppConstants.IS_FIRST_TIME, 0) == 1) {
             StartCoroutine(Start_Disclaimer());
 		}
 	}

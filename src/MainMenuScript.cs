@@ -35,6 +35,7 @@ public class MainMenuScript : MonoBehaviour
         helpScreen.SetActive(false);
         ExitDialog = GameObject.Find("ExitDialog");
         RateUs = GameObject.Find("RateUs"); 
+        ModeSelect = GameObject.Find("ModeSelect");
 
         StorePanal = GameObject.Find("StorePanal");
         StorePanal.SetActive(false);
