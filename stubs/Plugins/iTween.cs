@@ -69,7 +69,7 @@ public class iTween : MonoBehaviour
     void Update()
     {
         elapsed += Time.deltaTime;
-        float t = duration > 0 ? Mathf01(elapsed / duration) : 1;
+        float t = elapsed >= duration - 1e-4f ? 1 : elapsed / duration;
         float eased = args["easetype"] is EaseType e && e == EaseType.easeOutBounce ? Bounce(t) : t;
         Current = from + (to - from) * eased;
         if (t < 1) return;
@@ -78,13 +78,11 @@ public class iTween : MonoBehaviour
             Vector3 back = from;
             from = to;
             to = back;
-            elapsed = 0;
+            elapsed = System.Math.Max(0, elapsed - duration);
             return;
         }
         Destroy(this);
         if (args["oncomplete"] is string method)
             (args["oncompletetarget"] as GameObject ?? gameObject).SendMessage(method);
     }
-
-    static float Mathf01(float v) { return v < 0 ? 0 : v > 1 ? 1 : v; }
 }
