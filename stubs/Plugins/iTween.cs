@@ -7,8 +7,8 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-    public enum EaseType { linear, easeOutBounce }
-    public enum LoopType { none, pingPong }
+    public enum EaseType { easeOutBounce }
+    public enum LoopType { pingPong }
 
     Hashtable args;
     bool move, local;
@@ -70,10 +70,10 @@ public class iTween : MonoBehaviour
     {
         elapsed += Time.deltaTime;
         float t = elapsed >= duration - 1e-4f ? 1 : elapsed / duration;
-        float eased = args["easetype"] is EaseType e && e == EaseType.easeOutBounce ? Bounce(t) : t;
+        float eased = args["easetype"] is EaseType ? Bounce(t) : t;
         Current = from + (to - from) * eased;
         if (t < 1) return;
-        if (args["looptype"] is LoopType l && l == LoopType.pingPong)
+        if (args["looptype"] is LoopType)
         {
             Vector3 back = from;
             from = to;

@@ -341,13 +341,12 @@ namespace UnityEngine
     {
         public static float timeScale = 1;
         public static float deltaTime { get { return timeScale / UnityPlayer.FramesPerSecond; } }
-        public static float time { get { return (float)UnityPlayer.time; } }
         public static float timeSinceLevelLoad { get { return (float)UnityPlayer.levelTime; } }
     }
 
-    public enum RuntimePlatform { Android, IPhonePlayer }
+    public enum RuntimePlatform { Android }
 
-    public enum KeyCode { None, Escape, Space, Return, Backspace }
+    public enum KeyCode { None, Escape }
 
     public static class Application
     {
