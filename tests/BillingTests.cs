@@ -4,12 +4,6 @@ using Xunit;
 
 public class BillingTests : GameTest
 {
-    static void MainMenu()
-    {
-        Load("MainMenu");
-        Do("wait 0.1");
-    }
-
     // Job 11
     [Fact]
     public void PaidPurchaseGivesItsRewardAndTheUnpaidAnswerGivesNothing()

@@ -38,11 +38,17 @@ public abstract class GameTest
         foreach (string command in commands) Program.Execute(command);
     }
 
-    /// <summary>The main menu seeds the first-launch defaults; then the level, with those objects off.</summary>
-    protected static void Level(int level, params string[] off)
+    /// <summary>The main menu, one frame in: its Starts have run and seeded the first-launch defaults.</summary>
+    protected static void MainMenu()
     {
         Load("MainMenu");
         Do("wait 0.1");
+    }
+
+    /// <summary>The seeded main menu, then the level, with those objects off.</summary>
+    protected static void Level(int level, params string[] off)
+    {
+        MainMenu();
         Game.currentLevel = level;
         Load("Level" + level);
         foreach (string name in off) Obj(name).SetActive(false);

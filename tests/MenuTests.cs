@@ -65,13 +65,11 @@ public class MenuTests : GameTest
     [Fact]
     public void FirstLaunchDefaultsAreWrittenOnce()
     {
-        Load("MainMenu");
-        Do("wait 0.1");
+        MainMenu();
         Assert.Equal(new[] { 0, 5, 5, 5, 5, 0, 0, 1, 12 }, new[] { "coins", "bomb", "freeze", "fireball", "foodcane",
             AppConstants.STORE_UNLOCK_GUN_1, AppConstants.STORE_UNLOCK_GUN_2, "trackcounter", "trackcounterChp2" }.Select(Pref));
         PlayerPrefs.SetInt("coins", 300);
-        Load("MainMenu");
-        Do("wait 0.1");
+        MainMenu();
         Assert.Equal(300, Pref("coins"));
         Assert.Equal("300", TextOf("CoinText"));
     }
@@ -80,8 +78,7 @@ public class MenuTests : GameTest
     [Fact]
     public void MainMenuShowsCountsOpensHelpSetsTheModeAndSlidesScreensAway()
     {
-        Load("MainMenu");
-        Do("wait 0.1");
+        MainMenu();
         Assert.Equal("0", TextOf("CoinText"));
         Assert.Equal("5", Part<MainMenuScript>("MainMenu").bombtxt.text);
         Do("press HelpBtn");
@@ -120,19 +117,15 @@ public class MenuTests : GameTest
 
     static void Visit(int times)
     {
-        for (int visit = 1; visit <= times; visit++)
-        {
-            Load("MainMenu");
-            Do("wait 0.1");
-        }
+        for (int visit = 1; visit <= times; visit++) MainMenu();
     }
 
     // Job 8
     [Fact]
     public void BackKeyOpensTheExitDialog()
     {
-        Load("MainMenu");
-        Do("wait 0.1", "key Escape");
+        MainMenu();
+        Do("key Escape");
         Assert.True(Shown("ExitDialog"));
         Do("press NoBtn");
         Assert.False(Shown("ExitDialog"));
@@ -145,8 +138,8 @@ public class MenuTests : GameTest
     [Fact]
     public void StorePanelsSwitch()
     {
-        Load("MainMenu");
-        Do("wait 0.1", "press StoreBtn");
+        MainMenu();
+        Do("press StoreBtn");
         Assert.True(Shown("StorePanal"));
         Do("press GunsBtn");
         Assert.True(Shown("BuyGunPanal"));
@@ -165,8 +158,7 @@ public class MenuTests : GameTest
     [Fact]
     public void CoinStoreSellsGunsAndPowerUpsAndSendsCoinPacksToBilling()
     {
-        Load("MainMenu");
-        Do("wait 0.1");
+        MainMenu();
         PlayerPrefs.SetInt("coins", 3500);
         Do("press StoreBtn", "press GunsBtn", "press BuyGun1Btn");
         Assert.Equal(2500, Pref("coins"));
@@ -196,8 +188,8 @@ public class MenuTests : GameTest
     [InlineData("BuyFoodCaneBtn", 1100, "foodcane")]
     public void StorePriceChecks(string button, int price, string key)
     {
-        Load("MainMenu");
-        Do("wait 0.1", "press StoreBtn", button.StartsWith("BuyGun") ? "press GunsBtn" : "press UtilityBtn");
+        MainMenu();
+        Do("press StoreBtn", button.StartsWith("BuyGun") ? "press GunsBtn" : "press UtilityBtn");
         PlayerPrefs.SetInt("coins", price - 1);
         Do("press " + button);
         Assert.True(Shown("InsufficentCashPanal"));
@@ -216,8 +208,8 @@ public class MenuTests : GameTest
     [Fact]
     public void BackgroundMusicSurvivesLoadsAndASecondCopyGoes()
     {
-        Load("MainMenu");
-        Do("wait 0.1", "press RaceBtn");
+        MainMenu();
+        Do("press RaceBtn");
         Assert.Equal(2, Application.loadedLevel);
         Assert.True(Shown("BgSound"));
         Do("press BackBtn", "wait 0.1");
@@ -230,8 +222,7 @@ public class MenuTests : GameTest
     public void DailyReminderIsCancelledAndScheduledAgain()
     {
         LocalNotification.Pending[1] = "old";
-        Load("MainMenu");
-        Do("wait 0.1");
+        MainMenu();
         Assert.Contains("Notification 1 cancelled", Output);
         Assert.Contains(LocalNotification.Pending[1], Part<NotificationScript>("Notifications").Notifications);
     }

@@ -6,8 +6,7 @@ public class SelectionTests : GameTest
 {
     static void Selection(int trackcounter, int trackcounterChp2)
     {
-        Load("MainMenu");
-        Do("wait 0.1");
+        MainMenu();
         PlayerPrefs.SetInt("trackcounter", trackcounter);
         PlayerPrefs.SetInt("trackcounterChp2", trackcounterChp2);
         Do("press RaceBtn");
