@@ -88,8 +88,10 @@ public static class Program
     static bool Tappable(Button b) { return b.enabled && b.interactable; }
 
     // Taps the active button of that name, or the OnGUI button of that text, then runs a frame.
+    // A scene just loaded starts first: in Unity a tap is handled after its frame's Starts.
     static void Press(string name)
     {
+        UnityPlayer.RunStarts();
         Button[] buttons = UnityPlayer.Objects.Where(g => g.name == name && g.activeInHierarchy)
             .Select(g => g.GetComponent<Button>()).Where(b => b != null).ToArray();
         Button button = buttons.FirstOrDefault(Tappable);
@@ -107,6 +109,7 @@ public static class Program
 
     static void Show()
     {
+        UnityPlayer.RunStarts();
         foreach (GameObject g in UnityPlayer.Objects.Where(g => g.transform.parent == null && g.activeSelf).ToArray())
             Show(g.transform, "");
         foreach (string line in UnityPlayer.LastGui) Console.WriteLine("GUI " + line);

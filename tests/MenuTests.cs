@@ -154,6 +154,14 @@ public class MenuTests : GameTest
         Assert.False(Shown("StorePanal"));
     }
 
+    [Fact]
+    public void ATapRightAfterALoadComesAfterTheScenesStarts()
+    {
+        Load("MainMenu");
+        Do("press StoreBtn");
+        Assert.True(Shown("StorePanal"));
+    }
+
     // Job 10
     [Fact]
     public void CoinStoreSellsGunsAndPowerUpsAndSendsCoinPacksToBilling()

@@ -99,8 +99,7 @@ namespace UnityEngine
             frame++;
             time += Time.deltaTime;
             levelTime += Time.deltaTime;
-            foreach (MonoBehaviour b in Behaviours())
-                if (!b.started && Live(b) && !pendingDestroy.Contains(b.gameObject)) { b.started = true; Call(b, "Start"); }
+            RunStarts();
             foreach (MonoBehaviour b in Behaviours())
                 if (b.started && Live(b)) Call(b, "Update");
             foreach (Invoke i in invokes.ToList())
@@ -122,6 +121,13 @@ namespace UnityEngine
             pendingDestroy.Clear();
             keys.Clear();
             if (pendingLoad != null) Load();
+        }
+
+        /// <summary>Runs the Start of each live behaviour that hasn't started, as a frame does first.</summary>
+        public static void RunStarts()
+        {
+            foreach (MonoBehaviour b in Behaviours())
+                if (!b.started && Live(b) && !pendingDestroy.Contains(b.gameObject)) { b.started = true; Call(b, "Start"); }
         }
 
         /// <summary>Destroys every object, kept ones too, and resets time: a fresh player.</summary>
