@@ -258,6 +258,7 @@ public static class Scenes
         Zoombie headShot = Zombie("HeadShotZombie", 3, 32, 2, player, blood, health);
         headShot.bullet = bullet;
         headShot.target = player.transform;
+        headShot.shotPos = headShot.transform;
 
         GameObject civilian = At(Obj("Civilian"), 0, 0, 14);
         civilian.AddComponent<CivilianAttac>();

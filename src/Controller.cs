@@ -53,16 +53,16 @@ public class Controller : MonoBehaviour
     void Start()
     {
         GameManager.Instance.totalConsumedBullets = 0;
-        // Cleared by whichever of the loss or win checks in Update fires first, so only one of
-        // them ever runs from Update per level load.
+        // Cleared by whichever of the time-out, loss or win checks fires first, so the level ends
+        // only once per level load.
         IsFirstTime = true;
 
         GameManager.Instance.NumOfEnemiesHit = 0;
 
         // Default for levels with no override below (1 to 3, or any number outside 1 to 21).
         GameManager.Instance.PlayerHealth = 50;
-        // Time.timeScale and AudioListener.pause are global and survive scene loads;
-        // stopEnvironment sets timeScale to 0, so both are reset here.
+        // Time.timeScale and AudioListener.pause are global and survive scene loads; the pause
+        // dialog and stopEnvironment set timeScale to 0, so both are reset here.
         Time.timeScale = 1;
         isAccelEnabled = false;
         isBreakEnabled = false;
@@ -301,6 +301,7 @@ public class Controller : MonoBehaviour
         }
         else
         {
+            IsFirstTime = false;
             gameOver();
         }
     }
@@ -584,14 +585,15 @@ public class Controller : MonoBehaviour
 
 
             Debug.Log("Current Level " + GameManager.Instance.currentLevel);
-            // currentLevel is already incremented here: 12 follows a win on level 11 and 21 a win
-            // on level 20, where the support button replaces the next button.
+            // currentLevel is already incremented here: 12 follows a win on level 11, 21 a win on
+            // level 20 and 22 a win on the last level, 21, where the support button replaces the
+            // next button.
             if (GameManager.Instance.currentLevel == 12)
             {
                 nextLevelBtn.SetActive(false);
                 SupportUsBtn.SetActive(true);
             }
-            else if (GameManager.Instance.currentLevel == 21)
+            else if (GameManager.Instance.currentLevel >= 21)
             {
                 nextLevelBtn.SetActive(false);
                 SupportUsBtn.SetActive(true);
@@ -643,6 +645,7 @@ public class Controller : MonoBehaviour
     {
         yield return new WaitForSeconds(0.5f);
         dialogBox.SetActive(true);
+        Time.timeScale = 0;
         if (!PlayerPrefsX.GetBool("cts_unlock_remove_ads"))
         {
             ConsoliAds.Instance.ShowInterstitial(2);
@@ -666,7 +669,7 @@ public class Controller : MonoBehaviour
 
     public void resumeBtn()
     {
-        // Only the remaining-time and bullet texts come back; the other stat texts stay hidden.
+        // The remaining-time and bullet texts come back here, the other stat texts in resetFinalDialog.
         GameManager.Instance.pauseStatus = false;
         Time.timeScale = 1;
         EnableRemainingtimetext.SetActive(true);
@@ -705,6 +708,10 @@ public class Controller : MonoBehaviour
         gameOverText.SetActive(true);
         pauseText.SetActive(true);
         nextLevelBtn.SetActive(true);
+        winText.SetActive(true);
+        EnableZombiesKilled.SetActive(true);
+        EnableTotalCoinText.SetActive(true);
+        EnableTimeConsumedText.SetActive(true);
 
     }
 

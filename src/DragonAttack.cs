@@ -39,12 +39,12 @@ public class DragonAttack : MonoBehaviour
         if (collider.name == "Player")
         {
             Debug.Log("OnTriggerEnter Called !");
+            // Health is not clamped and may drop below zero; the loss check only tests <= 0.
+            GameManager.Instance.PlayerHealth = GameManager.Instance.PlayerHealth - 10;
             StartCoroutine(showBlood());
             gameObject.GetComponent<Animation>().Play("attack2");
             zoombieState = 1;
             isZoombieReached = true;
-            // Health is not clamped and may drop below zero; the loss check only tests <= 0.
-            GameManager.Instance.PlayerHealth = GameManager.Instance.PlayerHealth - 10;
             GameObject.Find("Zombieattack").GetComponent<AudioSource>().Play();
         }
     }

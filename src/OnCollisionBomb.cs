@@ -45,6 +45,7 @@ public class OnCollisionBomb : MonoBehaviour
         GameObject[] AllEnemy = GameObject.FindGameObjectsWithTag("Enemy");
         foreach (GameObject Enemy in AllEnemy)
         {
+            if (Enemy.GetComponent<OnCollisionBomb>().IsZombieDead) continue;
             Enemy.gameObject.GetComponent<Zoombie>().StartWalkForFreeze();
             Enemy.GetComponentInChildren<Animation>().Play();
         }
@@ -58,8 +59,8 @@ public class OnCollisionBomb : MonoBehaviour
         // Once the zombie is marked dead, all later collisions are ignored.
         if (!IsZombieDead)
         {
-            // In bomb mode any collision marks the zombie dead and turns off its colliders. Only a
-            // Bomb-tagged hit plays the fall, destroys the bomb and pays coins.
+            // In bomb mode only a Bomb-tagged hit kills: it plays the fall, destroys the bomb, pays
+            // coins, marks the zombie dead and turns off its colliders.
             if (PlayerPrefs.GetInt("Utility", 0) == 0)
             {
 
@@ -83,14 +84,14 @@ public class OnCollisionBomb : MonoBehaviour
                     GameManager.Instance.NumOfEnemiesHit++;
                     AddCoins();
                     gameObject.GetComponent<Zoombie>().enabled = false;
-                }
-                IsZombieDead = true;
+                    IsZombieDead = true;
 
-                // Disabling every child collider stops further contacts with this zombie.
-                Collider[] Box = gameObject.GetComponentsInChildren<Collider>();
-                for (int i = 0; i < Box.Length; i++)
-                {
-                    Box[i].enabled = false;
+                    // Disabling every child collider stops further contacts with this zombie.
+                    Collider[] Box = gameObject.GetComponentsInChildren<Collider>();
+                    for (int i = 0; i < Box.Length; i++)
+                    {
+                        Box[i].enabled = false;
+                    }
                 }
 
 

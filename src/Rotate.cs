@@ -9,7 +9,8 @@ public class Rotate : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Turns one degree about Z each frame, so the spin speed follows the frame rate.
-        transform.Rotate(0, 0, 1);
+        // Turns one degree about Z each frame at time scale 1, so the spin speed follows the frame
+        // rate; the pause dialog's time scale 0 stops it.
+        transform.Rotate(0, 0, Time.timeScale);
 	}
 }

@@ -26,7 +26,7 @@ public class StoreScripte : MonoBehaviour {
     public void StoreBuyGuns1()
     {
 
-        if (GameManager.Instance.isGunLocked = true && PlayerPrefs.GetInt("coins") >= 1000)
+        if (!PlayerPrefsX.GetBool("commando_unlock_gun_1") && PlayerPrefs.GetInt("coins") >= 1000)
         {
             GameManager.Instance.isGunLocked = false;
            // Gun 1 costs 1000 coins and stays unlocked under "commando_unlock_gun_1".
@@ -45,7 +45,7 @@ public class StoreScripte : MonoBehaviour {
     public void StoreBuyGuns2()
     {
 
-        if (GameManager.Instance.isGunLocked = true && PlayerPrefs.GetInt("coins") >= 2000)
+        if (!PlayerPrefsX.GetBool("commando_unlock_gun_2") && PlayerPrefs.GetInt("coins") >= 2000)
         {
             GameManager.Instance.isGunLocked = false;
             // Gun 2 costs 2000 coins and stays unlocked under "commando_unlock_gun_2".

@@ -88,13 +88,13 @@ public class Zoombie : MonoBehaviour
                                 // Only zombies whose name contains "HeadShot" also fire.
                                 if(this.gameObject.name.Contains("HeadShot"))
                                 StartCoroutine(ShotAction());
-                                // showBlood runs up to its first wait at once, so the slider shows
-                                // health from before the 5-point loss below.
+                                // showBlood runs up to its first wait at once, so the 5-point loss
+                                // comes first for the slider to show it.
+                                GameManager.Instance.PlayerHealth = GameManager.Instance.PlayerHealth - 5;
                                 StartCoroutine(showBlood());
                                 this.gameObject.transform.GetChild(0).GetComponent<Animation>().Play("attack1");
                                 zoombieState = 1;
                                 isZoombieReached = true;
-                                GameManager.Instance.PlayerHealth = GameManager.Instance.PlayerHealth - 5;
                                 GameObject.Find("Zombieattack").GetComponent<AudioSource>().Play();
                             }
                         }
@@ -132,7 +132,7 @@ public class Zoombie : MonoBehaviour
             //Instantiate bullet
             if (bullet != null)
             {
-                GameObject enemyBullet = Instantiate(bullet, target.position, Quaternion.LookRotation(target.position));
+                GameObject enemyBullet = Instantiate(bullet, shotPos.position, Quaternion.LookRotation(target.position - shotPos.position));
 
                 //Wait for random time slightly
                 yield return new WaitForSeconds(Random.Range(shotDelay, shotDelay + 2));

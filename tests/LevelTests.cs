@@ -25,6 +25,10 @@ public class LevelTests : GameTest
         Assert.True(Shown("GameOverText"));
         Assert.True(Shown("WeaponText"));
         Assert.False(Shown("NextButton"));
+        Game.NumOfEnemiesHit = Game.LevelThreshold;
+        Do("wait 0.1");
+        Assert.DoesNotContain("WinSound", Output);
+        Assert.Equal(1, Pref("trackcounter"));
     }
 
     // The per-level time and health table; a level outside it keeps 50 health and no time.
@@ -56,13 +60,15 @@ public class LevelTests : GameTest
         while (Game.PlayerHealth == 50) Do("wait 0.1");
         Assert.Equal(45, Game.PlayerHealth);
         Assert.True(Shown("Blood"));
-        Assert.Equal(50, Part<Slider>("HealthBar").value);
+        Assert.Equal(45, Part<Slider>("HealthBar").value);
         Assert.Contains("Sound: Zombieattack", Output);
         Assert.Equal("attack1", Obj("Zombie1").transform.GetChild(0).GetComponent<Animation>().clip);
         Obj("HeadShotZombie").transform.position = new Vector3(2, 0, 0);
         Game.NumOfEnemiesHit = 2;
         Do("wait 0.1");
-        Assert.True(Shown("Bullet(Clone)"));
+        Transform shot = Obj("Bullet(Clone)").transform, headShot = Obj("HeadShotZombie").transform;
+        Assert.Equal(headShot.position, shot.position);
+        Assert.Equal(Quaternion.LookRotation(Obj("Player").transform.position - headShot.position), shot.rotation);
         Do("wait 10");
         Assert.True(Game.PlayerHealth <= 0);
         Assert.True(Game.gameoverStatus);
@@ -148,16 +154,16 @@ public class LevelTests : GameTest
         Assert.Equal(zoombieStaysOn, Part<Zoombie>("Zombie1").enabled);
     }
 
-    // In bomb mode any collision marks the zombie dead, with no kill, no coins and the object kept.
+    // In bomb mode only a bomb kills: a zombie that walks into another cube lives on.
     [Fact]
-    public void BombModeMarksAZombieDeadOnAnyCollision()
+    public void BombModeKillsOnlyOnABombHit()
     {
         Level(3, "DragonPivot");
         Do("wait 0.1", "press UtilityBtn", "press FreezeBtn");
         PlayerPrefs.SetInt("Utility", 0);
         Do("wait 8");
-        Assert.True(Part<OnCollisionBomb>("Zombie1").IsZombieDead);
-        Assert.False(Part<BoxCollider>("Zombie1").enabled);
+        Assert.False(Part<OnCollisionBomb>("Zombie1").IsZombieDead);
+        Assert.True(Part<BoxCollider>("Zombie1").enabled);
         Assert.True(Shown("FreezeCube"));
         Assert.Equal(0, Game.NumOfEnemiesHit);
         Assert.Equal(0, Pref("coins"));
@@ -195,6 +201,7 @@ public class LevelTests : GameTest
     [InlineData(1, 11, "trackcounter", 11, 11)]
     [InlineData(2, 12, "trackcounterChp2", 12, 13)]
     [InlineData(2, 20, "trackcounterChp2", 21, 21)]
+    [InlineData(2, 21, "trackcounterChp2", 21, 21)]
     public void ChapterProgress(int chapter, int level, string key, int before, int after)
     {
         Game.LevelThreshold = 0;
@@ -203,8 +210,8 @@ public class LevelTests : GameTest
         PlayerPrefs.SetInt(key, before);
         Do("wait 2.2");
         Assert.Equal(after, Pref(key));
-        Assert.Equal(level == 11 || level == 20, Shown("SupportUsBtn"));
-        Assert.Equal(level != 11 && level != 20, Shown("NextButton"));
+        Assert.Equal(level == 11 || level >= 20, Shown("SupportUsBtn"));
+        Assert.Equal(level != 11 && level < 20, Shown("NextButton"));
     }
 
     // With the health gone and the kills reached in one frame, the level is lost.
@@ -223,21 +230,31 @@ public class LevelTests : GameTest
         Assert.Equal(1, Pref("trackcounter"));
     }
 
-    // Job 21
+    // Job 21: the clock, the zombies and the dragon stop, past the level's time, until Resume;
+    // a win after it shows the whole dialog.
     [Fact]
-    public void PauseStopsTheZombiesUntilResume()
+    public void PauseStopsTheLevelUntilResume()
     {
-        Level(1, "DragonPivot");
+        Level(1);
+        PlayerPrefs.SetInt("trackcounter", 5);
         Do("wait 1", "press PauseBtn", "wait 0.6");
         Assert.True(Shown("PauseText"));
         Assert.True(Shown("ResumeBtn"));
         Assert.Contains("ConsoliAds: interstitial 2", Output);
         float z = Obj("Zombie1").transform.position.z;
-        Do("wait 1");
+        string clock = TextOf("TimeText");
+        Do("wait 40");
         Assert.Equal(z, Obj("Zombie1").transform.position.z);
+        Assert.Equal(clock, TextOf("TimeText"));
+        Assert.Equal(50, Game.PlayerHealth);
+        Assert.False(Game.gameoverStatus);
         Do("press ResumeBtn", "wait 0.5");
         Assert.False(Shown("DialogBox"));
         Assert.True(Obj("Zombie1").transform.position.z < z);
+        Game.LevelThreshold = 0;
+        Do("wait 2.2");
+        foreach (string shown in new[] { "WinText", "ZombiesKilled", "TotalCoins", "TimeConsumed" })
+            Assert.True(Shown(shown), shown);
     }
 
     // Job 22
@@ -267,6 +284,7 @@ public class LevelTests : GameTest
         Assert.True(Part<ParticleSystem>("Fire").isPlaying);
         Do("wait 0.7");
         Assert.Equal(40, Game.PlayerHealth);
+        Assert.Equal(40, Part<Slider>("HealthBar").value);
         Assert.True(Shown("Blood"));
         Assert.Equal("attack2", Part<Animation>("Dragon").clip);
         Do("wait 1");

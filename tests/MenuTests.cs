@@ -184,6 +184,10 @@ public class MenuTests : GameTest
         Assert.False(Shown("InsufficentCashPanal"));
         Do("press UtilityBackBtn", "press CoinsBtn", "press Coins5000Btn");
         Assert.Contains("Billing: purchase of commando_coins_5000 FAILED", Output);
+        MainMenu();
+        PlayerPrefs.SetInt("coins", 3000);
+        Do("press StoreBtn", "press GunsBtn", "press BuyGun1Btn", "press BuyGun2Btn");
+        Assert.Equal(3000, Pref("coins"));
     }
 
     // The price checks: the exact price buys five more; one coin short opens the insufficient-cash panel.
