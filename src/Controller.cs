@@ -36,7 +36,7 @@ public class Controller : MonoBehaviour
     public GameObject frontWheel, rareWheel;
     private GameObject helpDialog1, helpScreen;
     private GameObject level;
-    bool IsFirstTime;
+    bool isLevelRunning;
     public GameObject EnableRemainingtimetext;
     public GameObject EnableZombiesKilled;
     public GameObject EnableTotalCoinText;
@@ -55,7 +55,7 @@ public class Controller : MonoBehaviour
         GameManager.Instance.totalConsumedBullets = 0;
         // Cleared by whichever of the time-out, loss or win checks fires first, so the level ends
         // only once per level load.
-        IsFirstTime = true;
+        isLevelRunning = true;
 
         GameManager.Instance.NumOfEnemiesHit = 0;
 
@@ -295,13 +295,13 @@ public class Controller : MonoBehaviour
             timeLeft -= 1;
 
             // For example, 95 seconds shows as 01:35.
-            int minutes = (int)(timeLeft) / 60;
-            int seconds = (int)(timeLeft) % 60;
+            int minutes = (int)timeLeft / 60;
+            int seconds = (int)timeLeft % 60;
             timeText.text = string.Format("{0:00}:{1:00}", minutes, seconds);
         }
         else
         {
-            IsFirstTime = false;
+            isLevelRunning = false;
             gameOver();
         }
     }
@@ -311,15 +311,15 @@ public class Controller : MonoBehaviour
         TotalBulletsUse.text = GameManager.Instance.totalConsumedBullets.ToString();
         // The loss is checked before the win, so if both hold in the same frame the level counts
         // as lost.
-        if (GameManager.Instance.PlayerHealth <= 0 && IsFirstTime)
+        if (GameManager.Instance.PlayerHealth <= 0 && isLevelRunning)
         {
-            IsFirstTime = false;
+            isLevelRunning = false;
             gameOver();
         }
 
-        if (GameManager.Instance.NumOfEnemiesHit >= GameManager.Instance.LevelThreshold && IsFirstTime)
+        if (GameManager.Instance.NumOfEnemiesHit >= GameManager.Instance.LevelThreshold && isLevelRunning)
         {
-            IsFirstTime = false;
+            isLevelRunning = false;
             gameWin();
         }
 
@@ -482,20 +482,20 @@ public class Controller : MonoBehaviour
         TotalZombiesKilled.text = GameManager.Instance.NumOfEnemiesHit.ToString();
         TotalBulletsUse.text = GameManager.Instance.totalConsumedBullets.ToString();
 
-        int paybOther = PlayerPrefs.GetInt("trackcounter", 0);
+        int trackCounter = PlayerPrefs.GetInt("trackcounter", 0);
 
         Debug.LogError("yess" + PlayerPrefs.GetInt("trackcounterChp2", 12) + "the chapter no " + GameManager.Instance.chapterNo);
         if (GameManager.Instance.chapterNo != 2)
         {
             // Chapter 1 progress grows by at most one per win and never past 11; winText is
             // switched on here only when it grows.
-            if (paybOther < 11)
+            if (trackCounter < 11)
             {
-                if (GameManager.Instance.currentLevel > paybOther)
+                if (GameManager.Instance.currentLevel > trackCounter)
                 {
-                    paybOther++;
+                    trackCounter++;
 
-                    PlayerPrefs.SetInt("trackcounter", paybOther);
+                    PlayerPrefs.SetInt("trackcounter", trackCounter);
                     winText.SetActive(true);
                 }
             }
@@ -503,13 +503,13 @@ public class Controller : MonoBehaviour
         else if (GameManager.Instance.currentLevel >= 12)
         {
 
-            int paybOtherChap3 = PlayerPrefs.GetInt("trackcounterChp2", 12);
-            if (paybOtherChap3 < 21)
+            int trackCounterChp2 = PlayerPrefs.GetInt("trackcounterChp2", 12);
+            if (trackCounterChp2 < 21)
             {
-                if (GameManager.Instance.currentLevel > paybOtherChap3)
+                if (GameManager.Instance.currentLevel > trackCounterChp2)
                 {
-                    paybOtherChap3++;
-                    PlayerPrefs.SetInt("trackcounterChp2", paybOtherChap3);
+                    trackCounterChp2++;
+                    PlayerPrefs.SetInt("trackcounterChp2", trackCounterChp2);
                     winText.SetActive(true);
                     Debug.LogError("" + PlayerPrefs.GetInt("trackcounterChp2", 12));
                 }
@@ -628,7 +628,7 @@ public class Controller : MonoBehaviour
 
 
             hideFeedBackBtn();
-            StartCoroutine(ShowDialogue2());
+            StartCoroutine(ShowPauseDialogue());
         }
 
     }
@@ -641,7 +641,7 @@ public class Controller : MonoBehaviour
 
     }
 
-    IEnumerator ShowDialogue2()
+    IEnumerator ShowPauseDialogue()
     {
         yield return new WaitForSeconds(0.5f);
         dialogBox.SetActive(true);
