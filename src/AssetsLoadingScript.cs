@@ -6,7 +6,7 @@ public class  AssetsLoadingScript : MonoBehaviour {
 
 	public string[] Instructions;
 	public Text ShowText;
-	private int i=0;
+	private int tipIndex=0;
 	public Image FillBar;
 	public float incrementvalue;
 	// Use this for initialization
@@ -44,10 +44,10 @@ public class  AssetsLoadingScript : MonoBehaviour {
 	}
 	IEnumerator waitforchange()
 	{
-		ShowText.text = Instructions [i];
-		i++;
+		ShowText.text = Instructions [tipIndex];
+		tipIndex++;
 		yield return new WaitForSeconds(2);
-		if (i < Instructions.Length) {
+		if (tipIndex < Instructions.Length) {
 			StartCoroutine (waitforchange ());
 		} else {
 			// The bar keeps ticking during this last wait.

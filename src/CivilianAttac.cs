@@ -7,7 +7,7 @@ public class CivilianAttac : MonoBehaviour
 
 	private Animator anim;
 	private bool IsRun = false;
-	private bool IsRunning = true;
+	private bool CanRun = true;
 	void Start()
 	{
 		anim = GetComponentInChildren<Animator>();
@@ -27,7 +27,7 @@ public class CivilianAttac : MonoBehaviour
 
     void Update()
 	{
-		if (IsRun&&IsRunning)
+		if (IsRun&&CanRun)
 		{
 			// 4 units per second for 3 seconds: about 12 units along local forward.
 			transform.Translate(0, 0, 4 * Time.deltaTime);
@@ -49,6 +49,6 @@ public class CivilianAttac : MonoBehaviour
 			item.gameObject.GetComponent<Zoombie>().StartWalk();
 		}
 		// Never set back, so later hits play the hurt effect but no longer move the civilian.
-		IsRunning = false;
+		CanRun = false;
 	}
 }

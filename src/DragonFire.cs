@@ -5,19 +5,19 @@ using UnityEngine;
 public class DragonFire : MonoBehaviour
 {
 	public GameObject dragonFire;
-	bool isTrue;
+	bool isFireReady;
 	// Use this for initialization
 	void Start ()
 	{
-		isTrue = true;
+		isFireReady = true;
 	
 	}
 	
 	// Update is called once per frame
 	void Update ()
 	{
-		// isTrue stays false while a coroutine waits, so only one runs, firing every 5 s.
-		if (isTrue) {
+		// isFireReady stays false while a coroutine waits, so only one runs, firing every 5 s.
+		if (isFireReady) {
 			StartCoroutine (showFire ());
 		}
 	
@@ -25,9 +25,9 @@ public class DragonFire : MonoBehaviour
 
 	IEnumerator showFire ()
 	{
-		isTrue = false;
+		isFireReady = false;
         yield return new WaitForSeconds(5f);
 		dragonFire.GetComponent<ParticleSystem> ().Play ();
-		isTrue = true;
+		isFireReady = true;
 	}
 }

@@ -30,7 +30,7 @@ public class GunSelectionScript : MonoBehaviour
 	/// </summary>
 	int counter = 1;
 
-	bool isTrue;
+	bool isLoading;
 	public GameObject playBtn;
 
 	
@@ -228,7 +228,7 @@ public class GunSelectionScript : MonoBehaviour
 		// 3) is saved as 2.
 		GameManager.Instance.selectedGun = counter - 1;
 		progressDialog.SetActive (true);
-		isTrue = true;	
+		isLoading = true;	
 		
 		// Game scenes sit three build indices after the level number, e.g. currentLevel 1 loads
 		// scene 4.

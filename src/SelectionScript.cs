@@ -15,7 +15,7 @@ public class SelectionScript : MonoBehaviour {
     bool isFirstTime;
     public GameObject ChapterSele, Ch1, Ch2;
 
-    int a1 =0;
+    int openChapter =0;
 	// Use this for initialization
 
 	void Start () {
@@ -35,9 +35,9 @@ public class SelectionScript : MonoBehaviour {
 	void Update () {
         // Once a chapter is open, it is re-applied every frame, so changes to the unlock counters
         // show without reopening the chapter.
-        if (a1 != 0)
+        if (openChapter != 0)
         {
-            ChapterEnabler(a1);
+            ChapterEnabler(openChapter);
         }
         if (Application.platform == RuntimePlatform.Android)
         {
@@ -50,10 +50,10 @@ public class SelectionScript : MonoBehaviour {
         }
     }
 
-    public void ChapterEnabler(int a)
+    public void ChapterEnabler(int chapter)
     {
-        a1 =a;
-        if(a == 1)
+        openChapter =chapter;
+        if(chapter == 1)
         {
             Debug.LogError("here");
             GameManager.Instance.chapterNo = 1;
@@ -77,7 +77,7 @@ public class SelectionScript : MonoBehaviour {
                 }
             }
         }
-        else if(a == 2)
+        else if(chapter == 2)
         {
             Debug.LogError("here2");
             GameManager.Instance.chapterNo = 2;
@@ -134,8 +134,8 @@ public class SelectionScript : MonoBehaviour {
     }
     public void BackButtonOnChapterSelection()
     {
-        // Clearing a1 stops Update from re-entering the chapter view.
-        a1 = 0;
+        // Clearing openChapter stops Update from re-entering the chapter view.
+        openChapter = 0;
         ChapterSele.SetActive(true);
         Ch1.SetActive(false);
         Ch2.SetActive(false);
