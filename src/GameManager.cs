@@ -104,7 +104,7 @@ public class GameManager
 				instance = new GameManager ();
              
             }
-            return GameManager.instance;
+            return instance;
         }
     }
 

@@ -51,10 +51,7 @@ public class MainMenuScript : MonoBehaviour
         ExitDialog.SetActive(false);
         RateUs.SetActive(false);
 
-        int rateusdialog = PlayerPrefs.GetInt("rateusdialog", 0);
-        rateusdialog = rateusdialog + 1; 
-        
-        PlayerPrefs.SetInt("rateusdialog", rateusdialog);
+        PlayerPrefs.SetInt("rateusdialog", PlayerPrefs.GetInt("rateusdialog", 0) + 1);
 
         if (PlayerPrefs.GetInt("rateusdialog", 0) % 5 == 0)
         { 
@@ -177,8 +174,7 @@ public class MainMenuScript : MonoBehaviour
 
         string email = ConsoliAds.Instance.supportEmail;
 
-        string appIdentifier = string.Empty;
-        appIdentifier = "Android";
+        string appIdentifier = "Android";
         string subject = MyEscapeURL("Feedback:" + ConsoliAds.Instance.productName + " | V" + ConsoliAds.Instance.bundleVersion + " | " + appIdentifier);
 
         string body = MyEscapeURL(string.Empty);

@@ -10,7 +10,7 @@ public class PlayerPrefsX {
 
 	public static bool GetBool(string name) {
 		// A missing key reads as 0, so it returns false.
-		return PlayerPrefs.GetInt(name) == 1 ? true : false;
+		return PlayerPrefs.GetInt(name) == 1;
 	}
 
 	/// <summary>

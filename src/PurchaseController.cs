@@ -140,31 +140,21 @@ public class PurchaseController : MonoBehaviour
                 }
                 else if (_transaction.ProductIdentifier == PurchaseId[1])
                 {
-                    int mCoins = PlayerPrefs.GetInt("coins", 0);
-                    mCoins = mCoins + 1000; 
-
-                    PlayerPrefs.SetInt("coins", mCoins);
+                    PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins", 0) + 1000);
                 }
                 else if (_transaction.ProductIdentifier == PurchaseId[2])
                 {
-                    int mCoins = PlayerPrefs.GetInt("coins", 0);
-                    mCoins = mCoins + 10000; 
-
-                    PlayerPrefs.SetInt("coins", mCoins);
+                    PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins", 0) + 10000);
                 }
                 else if (_transaction.ProductIdentifier == PurchaseId[3])
                 {
                     Debug.Log("Tracks Purchased Successfully !");
-                    int mCoins = PlayerPrefs.GetInt("coins", 0);
-                    mCoins = mCoins + 3000; 
-                    PlayerPrefs.SetInt("coins", mCoins);
+                    PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins", 0) + 3000);
                 }
                 else if (_transaction.ProductIdentifier == PurchaseId[4])
                 {
                     Debug.Log("Tracks Purchased Successfully !");
-                    int mCoins = PlayerPrefs.GetInt("coins", 0);
-                    mCoins = mCoins + 5000;
-                    PlayerPrefs.SetInt("coins", mCoins);
+                    PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins", 0) + 5000);
                 }
                 else if (_transaction.ProductIdentifier == PurchaseId[5])
                 {

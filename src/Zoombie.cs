@@ -74,7 +74,7 @@ public class Zoombie : MonoBehaviour
                 {
                     // The ray goes forward up to attackDistance. Only a hit on an object named
                     // "PlayerHurt" counts as a bite.
-                    if (Physics.Raycast(new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.TransformDirection(Vector3.forward), out hit, attackDistance))
+                    if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hit, attackDistance))
                     {
                         Debug.DrawLine(transform.position, hit.point, Color.blue);
                         if (hit.collider.gameObject.name == "PlayerHurt")
