@@ -4,7 +4,6 @@ using Xunit;
 
 public class BillingTests : GameTest
 {
-    // Job 11
     [Fact]
     public void PaidPurchaseGivesItsRewardAndTheUnpaidAnswerGivesNothing()
     {
@@ -46,7 +45,6 @@ public class BillingTests : GameTest
         Assert.Equal(value, PlayerPrefs.GetInt(key));
     }
 
-    // Job 12
     [Fact]
     public void RemoveAdsStopsBannerAndInterstitials()
     {
@@ -71,7 +69,6 @@ public class BillingTests : GameTest
         Assert.True(PlayerPrefsX.GetBool(AppConstants.REMOVE_ADS));
     }
 
-    // Job 13
     [Fact]
     public void AdsShowOnEachScreenAndALevelHidesTheBanner()
     {

@@ -25,7 +25,7 @@ public class DeflateTests
         }
     }
 
-    // Job 29: a stored block inflates to the input; a null input writes an empty block.
+    // A stored block inflates to the input; a null input writes an empty block.
     [Fact]
     public void StoredBlockInflatesToTheInput()
     {

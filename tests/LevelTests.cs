@@ -4,7 +4,6 @@ using Xunit;
 
 public class LevelTests : GameTest
 {
-    // Job 16
     [Fact]
     public void LevelClockCountsDownAndTimeOutEndsTheLevel()
     {
@@ -49,7 +48,6 @@ public class LevelTests : GameTest
         Assert.True(Game.gameoverStatus);
     }
 
-    // Job 17
     [Fact]
     public void ZombiesWalkOnceTheKillsReachTheirTypeAndBite()
     {
@@ -86,7 +84,6 @@ public class LevelTests : GameTest
         Assert.Equal(40, Game.PlayerHealth);
     }
 
-    // Job 18
     [Fact]
     public void PowerUpPanelStoresTheChoiceAndShowsItsCube()
     {
@@ -116,7 +113,6 @@ public class LevelTests : GameTest
         }
     }
 
-    // Job 19
     [Fact]
     public void BombKillsTheZombieThatWalksIntoItAndFreezeStopsEveryZombie()
     {
@@ -169,7 +165,6 @@ public class LevelTests : GameTest
         Assert.Equal(0, Pref("coins"));
     }
 
-    // Job 20
     [Fact]
     public void WinningShowsStatsStoresProgressAndLoadsTheNextLevel()
     {
@@ -230,7 +225,7 @@ public class LevelTests : GameTest
         Assert.Equal(1, Pref("trackcounter"));
     }
 
-    // Job 21: the clock, the zombies and the dragon stop, past the level's time, until Resume;
+    // The clock, the zombies and the dragon stop, past the level's time, until Resume;
     // a win after it shows the whole dialog.
     [Fact]
     public void PauseStopsTheLevelUntilResume()
@@ -257,7 +252,6 @@ public class LevelTests : GameTest
             Assert.True(Shown(shown), shown);
     }
 
-    // Job 22
     [Fact]
     public void LevelLinksAndSupportDialog()
     {
@@ -273,7 +267,6 @@ public class LevelTests : GameTest
         Assert.False(Shown("SupportDialog"));
     }
 
-    // Job 23
     [Fact]
     public void DragonTakesHealthWhenPassingThroughThePlayerAndFires()
     {
@@ -293,7 +286,6 @@ public class LevelTests : GameTest
         Assert.Equal(40, Game.PlayerHealth);
     }
 
-    // Job 24
     [Fact]
     public void CivilianHitByAZombieRunsThenEveryZombieWalksAgain()
     {

@@ -5,7 +5,6 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-    // Job 1
     [Fact]
     public void SplashLoadsTheLoadingScreenAfter12Seconds()
     {
@@ -16,7 +15,6 @@ public class MenuTests : GameTest
         Assert.Equal(25, Application.loadedLevel);
     }
 
-    // Job 2
     [Fact]
     public void LoadingWaitsForAcceptOnFirstLaunchThenShowsTipsAndStartsByItselfLater()
     {
@@ -37,7 +35,6 @@ public class MenuTests : GameTest
         Assert.Equal(1, Application.loadedLevel);
     }
 
-    // Job 3
     [Fact]
     public void PrivacyButtonOpensTheSetLinkOrTheBuiltInOne()
     {
@@ -50,7 +47,6 @@ public class MenuTests : GameTest
         Assert.Contains("OpenURL: http://policy.example/", Output);
     }
 
-    // Job 4
     [Fact]
     public void InfoScreenShowsItsLabelsAndOpensTheSite()
     {
@@ -61,7 +57,6 @@ public class MenuTests : GameTest
         Assert.Contains("OpenURL: http://itween.pixelplacement.com", Output);
     }
 
-    // Job 5
     [Fact]
     public void FirstLaunchDefaultsAreWrittenOnce()
     {
@@ -74,7 +69,6 @@ public class MenuTests : GameTest
         Assert.Equal("300", TextOf("CoinText"));
     }
 
-    // Job 6
     [Fact]
     public void MainMenuShowsCountsOpensHelpSetsTheModeAndSlidesScreensAway()
     {
@@ -96,7 +90,6 @@ public class MenuTests : GameTest
         Assert.Equal(2, Application.loadedLevel);
     }
 
-    // Job 7
     [Fact]
     public void RateUsPromptComesEveryFifthVisit()
     {
@@ -120,7 +113,6 @@ public class MenuTests : GameTest
         for (int visit = 1; visit <= times; visit++) MainMenu();
     }
 
-    // Job 8
     [Fact]
     public void BackKeyOpensTheExitDialog()
     {
@@ -134,7 +126,6 @@ public class MenuTests : GameTest
         Assert.False(Program.Execute("show"));
     }
 
-    // Job 9
     [Fact]
     public void StorePanelsSwitch()
     {
@@ -162,7 +153,6 @@ public class MenuTests : GameTest
         Assert.True(Shown("StorePanal"));
     }
 
-    // Job 10
     [Fact]
     public void CoinStoreSellsGunsAndPowerUpsAndSendsCoinPacksToBilling()
     {
@@ -216,7 +206,6 @@ public class MenuTests : GameTest
         Assert.Equal(button.StartsWith("BuyGun") ? 1 : before + 5, Pref(key));
     }
 
-    // Job 25
     [Fact]
     public void BackgroundMusicSurvivesLoadsAndASecondCopyGoes()
     {
@@ -229,7 +218,6 @@ public class MenuTests : GameTest
         Assert.Single(UnityPlayer.Objects, g => g.name == "BgSound");
     }
 
-    // Job 26
     [Fact]
     public void DailyReminderIsCancelledAndScheduledAgain()
     {
@@ -239,7 +227,6 @@ public class MenuTests : GameTest
         Assert.Contains(LocalNotification.Pending[1], Part<NotificationScript>("Notifications").Notifications);
     }
 
-    // Job 27
     [Fact]
     public void GameSceneLoadsTheSelectionAfterAFifthOfASecond()
     {
@@ -250,7 +237,6 @@ public class MenuTests : GameTest
         Assert.Equal(2, Application.loadedLevel);
     }
 
-    // Job 28
     [Fact]
     public void ZoomInOutModifierScalesBackAndForth()
     {

@@ -12,7 +12,6 @@ public class SelectionTests : GameTest
         Do("press RaceBtn");
     }
 
-    // Job 14
     [Fact]
     public void ChaptersOpenTracksBelowTheirCountersAndATrackOpensTheWeaponScreen()
     {
@@ -55,7 +54,6 @@ public class SelectionTests : GameTest
         Assert.Equal(5, Game.currentLevel);
     }
 
-    // Job 15
     [Fact]
     public void WeaponArrowsStepAndStopAtTheEndsAndPlayStartsTheLevel()
     {
