@@ -40,7 +40,7 @@ public class GunSelectionScript : MonoBehaviour
 	{
 		//INITAILIZATION OF THE STARTING OPTIONS (TEXT CAR AND BAR )
 		Cointext.text=PlayerPrefs.GetInt("coins").ToString();
-		GameManager.Instance.selectedGun = 1;//choosing the default car
+		GameManager.Instance.selectedGun = 1;//choosing the default gun
 		car_2.SetActive (false);
 		car_3.SetActive (false);
 		lockSprite.SetActive(false);
